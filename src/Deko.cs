@@ -23,7 +23,7 @@ public class Deko : MonoBehaviour {
 		
 	// Use this for initialization
 	void Start () {
-		
+		Init();
 	}
 	
 	public void Init()
