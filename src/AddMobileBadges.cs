@@ -32,10 +32,9 @@ public class AddMobileBadges : MonoBehaviour {
 		{
 			runOnce = true;
 			
-			Dictionary<string, string> dict =  Main.Instance.StoreLinks;		
 			int iCount = 0;
 						
-			foreach (KeyValuePair<string, string> item in dict)
+			foreach (KeyValuePair<string, string> item in Main.Instance.StoreLinks)
 			{			
 				string thumbName = string.Empty;
 			
@@ -57,7 +56,7 @@ public class AddMobileBadges : MonoBehaviour {
 				
 				GameObject gc = Instantiate(Resources.Load(thumbName)) as GameObject;
 				gc.name = thumbName;
-				gc.transform.parent = gameObject.transform.parent.transform;
+				gc.transform.parent = gameObject.transform.parent;
 				gc.transform.position = gameObject.transform.position + new Vector3(_xPos[iCount], _yPos[iCount], 0.0f);
 				iCount++;
 			}

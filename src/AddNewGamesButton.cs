@@ -20,11 +20,11 @@ public class AddNewGamesButton : MonoBehaviour {
 			string thumbName = "Btn_NewGames";
 			
 			GameObject gc = Instantiate(Resources.Load(thumbName)) as GameObject;
-			gc.transform.parent = gameObject.transform.parent.transform;
+			gc.transform.parent = gameObject.transform.parent;
 			gc.transform.position = gameObject.transform.position;
 			
 			Renderer rend = 	gc.GetComponentInChildren<Renderer>();
-			rend.material.mainTexture = Main.Instance.NewGamesTexture as Texture;
+			rend.material.mainTexture = Main.Instance.NewGamesTexture;
 			
 			Destroy(gameObject, 1f);
 		}
