@@ -18,15 +18,14 @@ public class Player : MonoBehaviour {
 
 	void OnTriggerEnter(Collider t_coll)
 	{
-		// Uses the tag, not the object name, so the local variable shadows the component's name.
-		string name = t_coll.transform.tag;
+		string otherTag = t_coll.transform.tag;
 
-		if(name == "Foul" || name == "Ground" || name == "Latte")
+		if(otherTag == "Foul" || otherTag == "Ground" || otherTag == "Latte")
 		{
-			_levelMain.Foul(name);
+			_levelMain.Foul(otherTag);
 		}
 
-		if (name == "Pass")
+		if (otherTag == "Pass")
 		{
 			_levelMain.PassGoal();
 		}
@@ -35,15 +34,15 @@ public class Player : MonoBehaviour {
 	void OnCollisionEnter(Collision t_collision)
 	{
 		Collider other = t_collision.collider;
-		string name = other.transform.tag;
+		string otherTag = other.transform.tag;
 
-		if (name == "Foul" || name == "Ground" || name == "Latte")
+		if (otherTag == "Foul" || otherTag == "Ground" || otherTag == "Latte")
 		{
-			_levelMain.Foul(name);
+			_levelMain.Foul(otherTag);
 
 			// Only ground contact through collision plays the ground sound; trigger contact just
 			// counts a foul.
-			if(name == "Ground")
+			if(otherTag == "Ground")
 			{
 				_levelMain.GroundSound();
 			}
