@@ -14,7 +14,7 @@ public class Deko : MonoBehaviour {
 	public GameObject []BaseDeko = new GameObject[2];
 	private int _currDeko = 1;
 	
-	private int _nextSwap;
+	private int _nextDeko;
 	
 	public float Width = 100.0f;
 	private float _xOff = 10.0f;
@@ -71,23 +71,23 @@ public class Deko : MonoBehaviour {
 		if(t_init)
 		{
 			_currDeko = 0;
-			_nextSwap = 1;
+			_nextDeko = 1;
 		}
 		else
 		{
 			if(_currDeko == 1)
 			{
 				_currDeko = 0;
-				_nextSwap = 1;
+				_nextDeko = 1;
 			}
 			else
 			{
 				_currDeko = 1;
-				_nextSwap = 0;
+				_nextDeko = 0;
 			}
 		}
 		
 		_currTransform = BaseDeko[_currDeko].transform;
-		_nextTransform = BaseDeko[_nextSwap].transform;
+		_nextTransform = BaseDeko[_nextDeko].transform;
 	}
 }

@@ -64,16 +64,16 @@ public class ExternalInfo : MonoBehaviour {
 		Application.ExternalEval(" UnityObject2.instances[0].getUnity().SendMessage('"+ name +"', 'CheckExternalAllowed', parent.location.href);");
 	}
 
-	public void CheckExternalAllowed(string parameter) {
-		HRef = parameter;
+	public void CheckExternalAllowed(string href) {
+		HRef = href;
 	}
 	
 	public void SetRequestParameters(string parametersString) {
 	 	char[] delimiterChars = { '?', '&' };
         string[] keyValues = parametersString.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
-		char[] delimiterChars1 = { '=' };
+		char[] valueDelimiterChars = { '=' };
 		for (int i = 0; i < keyValues.Length; i++) {
-			string[] tmp = keyValues[i].Split( delimiterChars1, StringSplitOptions.None);
+			string[] tmp = keyValues[i].Split( valueDelimiterChars, StringSplitOptions.None);
 			if (tmp.Length >= 2) {
 				parameters[WWW.UnEscapeURL(tmp[0])] = WWW.UnEscapeURL(tmp[1]);
 			}
